@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+
+namespace ElreBex
+{
+    /// <summary>
+    /// Implements INotifyPropertyChanged so PropertyChanged.Fody weaves change notification into
+    /// each auto-style setter below; the plain setters rely on that weaving to update the bound
+    /// interface.
+    /// </summary>
+    public class SystemMonitor : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Never raised by hand here; the woven setters raise it after each assignment.
+        /// </summary>
+        public event PropertyChangedEventHandler? PropertyChanged;
+
+        private double cpu;
+        private double PC_cpu;
+        private double memory;
+        private double network_sent;
+        private double network_received;
+        private bool memomry_Extended;
+        private DateTime clock;
+        private int timeSyncInterval = 1;
+        /// <summary>
+        /// Starts equal to userSetOpactiy / 100, so both opacity values agree before any user
+        /// change.
+        /// </summary>
+        private double boardOpacity = 0.8;
+        private double userSetOpactiy = 80.0;
+        private bool isTopMost_window = true;
+        private DateTime nextUpdatedTime;
+        private double windowLeft;
+        private double windowTop;
+        private string version;
+
+        public double CPU
+        {
+            get { return cpu; }
+            set { cpu = value; }
+        }
+
+        public double PC_CPU
+        {
+            get { return PC_cpu; }
+            set { PC_cpu = value; }
+        }
+
+        public double Memory
+        {
+            get { return memory; }
+            set {  memory = value; }
+        }
+
+        public double Network_Sent
+        {
+            get { return network_sent; }
+            set { network_sent = value; }
+        }
+
+        public double Network_Received
+        {
+            get { return network_received; }
+            set { network_received = value; }
+        }
+
+        public bool Memomry_Extended
+        {
+            get { return memomry_Extended; }
+            set { memomry_Extended = value; }
+        }
+
+        public DateTime Clock
+        {
+            get { return clock; }
+            set { clock = value; }
+        }
+
+        public int TimeSyncInterval
+        {
+            get { return timeSyncInterval; }
+            set { timeSyncInterval = value; }
+        }
+
+        public double BoardOpacity
+        {
+            get { return boardOpacity; }
+            set { boardOpacity = value; }
+        }
+
+        /// <summary>
+        /// Percent scale, where 80 means 80 percent opacity.
+        /// </summary>
+        public double UserSetOpactiy
+        {
+            get { return userSetOpactiy; }
+            set 
+            { 
+                userSetOpactiy = value;
+                // Goes through the BoardOpacity property rather than the field so the woven setter
+                // notifies bindings of the derived value too. For example, 80 becomes 0.8 and 35
+                // becomes 0.35. Out-of-range percentages pass through unclamped.
+                this.BoardOpacity = userSetOpactiy / 100;
+            }
+        }
+
+        public bool IsTopMost_Window
+        {
+            get { return isTopMost_window; }
+            set { isTopMost_window = value; }
+        }
+
+        public DateTime NextUpdatedTime
+        {
+            get { return nextUpdatedTime; }
+            set { nextUpdatedTime = value; }
+        }
+
+        public double WindowLeft
+        {
+            get { return windowLeft; }
+            set { windowLeft = value; }
+        }
+
+        public double WindowTop
+        {
+            get { return windowTop; }
+            set { windowTop = value; }
+        }
+
+        public string Version
+        {
+            get { return version; }
+            set { version = value; }
+        }
+    }
+}
