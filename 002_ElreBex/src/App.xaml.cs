@@ -64,6 +64,7 @@ namespace ElreBex
             this.DispatcherUnhandledException += Application_DispatcherUnhandledException;
             AppDomain.CurrentDomain.ProcessExit += ApplicationExitHandler;
             ThemeManager.Current.ChangeTheme(this, "Light.Steel");
+            new StartupView().Show();
             new MainWindow().Show();
         }
         private void ConfigureServices(IServiceCollection services)

@@ -16,6 +16,7 @@ namespace ElreBex
     using System.Windows.Input;
     using System.Windows.Threading;
     using ElreBex.Properties;
+    using ElreBex.Structure;
     using System.Threading.Tasks;
 
     public class MainViewModel : ObservableRecipient
@@ -255,9 +256,14 @@ namespace ElreBex
             // last 100 seconds.
             if (SystemUsageCollection.Count >= 100)
                 SystemUsageCollection.RemoveAt(0);
-            // The same SystemMonitorValue object is added on every tick, so each entry in the
-            // collection refers to that one shared instance.
-            SystemUsageCollection.Add(SystemMonitorValue);
+            // Each tick adds a snapshot of its sampled values, so every entry keeps its own sample.
+            SystemUsageCollection.Add(new SystemMonitor
+            {
+                Clock = SystemMonitorValue.Clock,
+                PC_CPU = SystemMonitorValue.PC_CPU,
+                Network_Sent = SystemMonitorValue.Network_Sent,
+                Network_Received = SystemMonitorValue.Network_Received
+            });
         }
         void GetClassForTypePerfCounters()
         {
@@ -295,10 +301,9 @@ namespace ElreBex
                 // The correction offset from the NTP reply is added to the local clock, so the
                 // time set is the server's view of "now" at the moment of the query.
                 var curTime = DateTime.Now + result.CorrectionOffset;
-                // SetSystemTime expects UTC, so the corrected local time is shifted back by a
-                // fixed 9 hours rather than by the machine's time zone. For example, a corrected
-                // 18:30:05 becomes 09:30:05 in the SYSTEMTIME fields.
-                var utcTime = curTime.AddHours(-9);
+                // SetSystemTime expects UTC, so the corrected local time is converted with the
+                // machine's own time zone.
+                var utcTime = curTime.ToUniversalTime();
 
                 SYSTEMTIME st = new();
                 st.wYear = (ushort)utcTime.Year;
@@ -326,7 +331,7 @@ namespace ElreBex
 
             if (Launcher_Setting is null)
             {
-                launcherSettingWindow = new LauncherSettingView();
+                launcherSettingWindow = new LauncherSettingView { DataContext = this };
                 launcherSettingWindow.Show();
             }
             else

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using ElreBex.View;
+using Microsoft.Extensions.DependencyInjection;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace ElreBex;
@@ -13,6 +14,14 @@ public partial class MainWindow : Window
 {
     public string current_version;
     DispatcherTimer dl;
+
+    public MainWindow()
+    {
+        InitializeComponent();
+        DataContext = App.ServiceProvider!.GetRequiredService<MainViewModel>();
+        dl = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
+        dl.Tick += End_Loading;
+    }
 
     /// <summary>
     /// 타이머 만료 시 크기조절 그립 숨기기
