@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Text.Json;
 using Microsoft.Data.Sqlite;
 using Xunit;
@@ -7,13 +6,6 @@ namespace ElreBex.Tests;
 
 public class LauncherTests
 {
-    private static List<string?> Changes(Launcher launcher)
-    {
-        var names = new List<string?>();
-        launcher.PropertyChanged += (s, e) => names.Add(e.PropertyName);
-        return names;
-    }
-
     [Fact]
     public void CanRunNeedsAReservationAndNoRun()
     {
@@ -32,7 +24,8 @@ public class LauncherTests
     public void ChangesRaiseTheirDependents()
     {
         var launcher = new Launcher();
-        var names = Changes(launcher);
+        var names = new List<string?>();
+        launcher.PropertyChanged += (s, e) => names.Add(e.PropertyName);
         launcher.시작예약 = false;
         launcher.시작시간 = launcher.시작시간;
         Assert.Empty(names);
