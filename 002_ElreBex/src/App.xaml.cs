@@ -64,8 +64,8 @@ namespace ElreBex
             this.DispatcherUnhandledException += Application_DispatcherUnhandledException;
             AppDomain.CurrentDomain.ProcessExit += ApplicationExitHandler;
             ThemeManager.Current.ChangeTheme(this, "Light.Steel");
-            new StartupView().Show();
             new MainWindow().Show();
+            new StartupView().Show();
         }
         private void ConfigureServices(IServiceCollection services)
         {
