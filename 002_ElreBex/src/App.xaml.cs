@@ -85,12 +85,19 @@ namespace ElreBex
         {
             HandleException(e);
         }
+        private bool showingError;
         private void HandleException(DispatcherUnhandledExceptionEventArgs e)
         {
 
-            // Marking the exception handled keeps the dispatcher running, so any interface error
-            // is swallowed without a message and the app stays open.
+            // Marking the exception handled keeps the dispatcher running and the app stays open.
+            // The error is shown to the user, one message at a time: the message box keeps the
+            // timer ticking, so an error that repeats on each tick does not stack more boxes.
             e.Handled = true;
+            if (showingError)
+                return;
+            showingError = true;
+            MessageBox.Show(e.Exception.Message, "ElreBex", MessageBoxButton.OK, MessageBoxImage.Error);
+            showingError = false;
         }
     }
 }

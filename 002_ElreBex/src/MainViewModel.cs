@@ -174,7 +174,7 @@ namespace ElreBex
             SystemMonitorValue.IsTopMost_Window = !SystemMonitorValue.IsTopMost_Window;
         }
 
-        void dt_Tick(object obj, EventArgs e)
+        async void dt_Tick(object obj, EventArgs e)
         {
             GetAllPerformanceInfo();
 
@@ -202,10 +202,10 @@ namespace ElreBex
             {
                 if (Launcher_IsRun)
                 {
-                    // The returned task is discarded, so this tick does not wait for the delays
-                    // inside. Several ticks may therefore run the schedule check while an earlier
-                    // one is still awaiting.
-                    _ = CheckLauncherSchedule(SystemMonitorValue.Clock);
+                    // The timer does not wait for this awaited check, so several ticks may run it
+                    // while an earlier one is still in its delay; an error inside reaches the
+                    // dispatcher's handler.
+                    await CheckLauncherSchedule(SystemMonitorValue.Clock);
                 }
             }
         }
@@ -487,12 +487,11 @@ namespace ElreBex
                             sProcInfo.Arguments = SetInfo;
                             sProcInfo.UseShellExecute = true;
                             Process.Start(sProcInfo);
-
-                            // This re-arms the schedule, so the start and stop times move to the
-                            // next matching time of day.
-                            SetLauncherStart();
                         }
                     }
+                    // This re-arms the schedule, also when nothing was started, so the start and
+                    // stop times move to the next matching time of day.
+                    SetLauncherStart();
 
                 }
                 else
