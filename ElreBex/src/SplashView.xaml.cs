@@ -90,13 +90,13 @@ namespace ElreBex
         };
 
         /// <summary>
-        /// ct indexes the next feature to show; fd indexes the next FlipView page, cycling 0 to ft
-        /// - 1.
+        /// featureIndex indexes the next feature to show; flipIndex indexes the next FlipView page,
+        /// cycling 0 to flipCount - 1.
         /// </summary>
-        private int ct = 0;
-        private DispatcherTimer st;
-        private int fd = 0;
-        private int ft = 4;
+        private int featureIndex = 0;
+        private DispatcherTimer featureTimer;
+        private int flipIndex = 0;
+        private int flipCount = 4;
 
         public SplashView(bool IsSplash = true)
         {
@@ -111,20 +111,20 @@ namespace ElreBex
 
             // The timer is bound to this window's dispatcher, so Tick runs on the UI thread and
             // cannot fire before the constructor returns.
-            st = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-            st.Interval = new TimeSpan(0, 0, 5);
-            st.Tick += st_Tick;
-            st.Start();
+            featureTimer = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+            featureTimer.Interval = new TimeSpan(0, 0, 5);
+            featureTimer.Tick += featureTimer_Tick;
+            featureTimer.Start();
 
             // The shuffle must run before the first pick so each window starts at a random
             // feature.
             Random.Shared.Shuffle(features);
 
-            // The post-increment leaves ct at 1, which makes the counter one-based, for example
-            // "1/33".
-            CurrentFeature = features[ct++];
+            // The post-increment leaves featureIndex at 1, which makes the counter one-based, for
+            // example "1/33".
+            CurrentFeature = features[featureIndex++];
 
-            FeatureCounter = "" + ct + "/" + features.Length;
+            FeatureCounter = "" + featureIndex + "/" + features.Length;
 
             VersionNoti.Text = Assembly.GetEntryAssembly().GetName().Version.ToString();
         }
@@ -132,25 +132,23 @@ namespace ElreBex
         /// <summary>
         /// Each five-second tick advances both the feature text and the flip image.
         /// </summary>
-        void st_Tick(object sender, EventArgs e)
+        void featureTimer_Tick(object sender, EventArgs e)
         {
-            var c = ct;
-            var count = features.Count();
-            // Once all 33 features have shown ("33/33"), ct wraps to 0 and the next counter reads
-            // "1/33".
-            if (c >= count)
-                ct = 0;
+            // Once all 33 features have shown ("33/33"), featureIndex wraps to 0 and the next counter
+            // reads "1/33".
+            if (featureIndex >= features.Length)
+                featureIndex = 0;
 
-            CurrentFeature = features[ct++];
-            FeatureCounter = "" + ct + "/" + features.Length;
+            CurrentFeature = features[featureIndex++];
+            FeatureCounter = "" + featureIndex + "/" + features.Length;
 
-            // With ft at 4, SelectedIndex runs 0, 1, 2, 3, 0, …, and the first tick selects page
-            // 0.
-            if (fd >= ft)
-                fd = 0;
+            // With flipCount at 4, SelectedIndex runs 0, 1, 2, 3, 0, …, and the first tick selects
+            // page 0.
+            if (flipIndex >= flipCount)
+                flipIndex = 0;
 
-            this.FlipView.SelectedIndex = fd;
-            fd++;
+            this.FlipView.SelectedIndex = flipIndex;
+            flipIndex++;
         }
 
         public void DragWindow(object sender, MouseButtonEventArgs args)
@@ -182,8 +180,8 @@ namespace ElreBex
         void OnClosed(object sender, EventArgs e)
         {
             // The timer is stopped and unhooked so no tick touches a closed window.
-            st.Stop();
-            st.Tick -= st_Tick;
+            featureTimer.Stop();
+            featureTimer.Tick -= featureTimer_Tick;
             
             Dispose();
         }
@@ -226,12 +224,12 @@ namespace ElreBex
         /// </summary>
         private void Border_MouseLeave(object sender, MouseEventArgs e)
         {
-            st.Stop();
+            featureTimer.Stop();
         }
 
         private void Border_MouseUp(object sender, MouseEventArgs e)
         {
-            st.Start();
+            featureTimer.Start();
         }
     }
 }
