@@ -13,23 +13,23 @@ namespace ElreBex;
 public partial class MainWindow : Window
 {
     public string current_version;
-    DispatcherTimer dl;
+    DispatcherTimer gripTimer;
 
     public MainWindow()
     {
         InitializeComponent();
         DataContext = App.ServiceProvider!.GetRequiredService<MainViewModel>();
-        dl = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
-        dl.Tick += End_Loading;
+        gripTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
+        gripTimer.Tick += GripTimer_Tick;
     }
 
     /// <summary>
     /// 타이머 만료 시 크기조절 그립 숨기기
     /// </summary>
-    private void End_Loading(object sender, EventArgs e)
+    private void GripTimer_Tick(object sender, EventArgs e)
     {
         // Stop first so the timer fires once per leave; CanResize drops the grip.
-        dl.Stop();
+        gripTimer.Stop();
 
         this.ResizeMode = ResizeMode.CanResize;
     }
@@ -40,7 +40,7 @@ public partial class MainWindow : Window
     private void MouseEnter_EventHandler(object sender, MouseEventArgs e)
     {
         // Cancels a pending grip hide when the pointer returns before the timer fires.
-        dl.Stop();
+        gripTimer.Stop();
 
         this.ResizeMode = ResizeMode.CanResizeWithGrip;
 
@@ -59,7 +59,7 @@ public partial class MainWindow : Window
     private void MouseLeave_EventHandler(object sender, MouseEventArgs e)
     {
         // The grip hides after the timer interval, not at once.
-        dl.Start();
+        gripTimer.Start();
         
         // 최상단 고정 버튼 숨기기
         TopMostButton.Visibility = Visibility.Collapsed;
@@ -72,7 +72,7 @@ public partial class MainWindow : Window
     /// </summary>
     private void Animate_Ripple()
     {
-        riffleBoard.DoEffect();
+        rippleBoard.DoEffect();
     }
 
 
@@ -154,11 +154,6 @@ public partial class MainWindow : Window
     private void MouseAndKeyboardInfo_MouseDown(object sender, MouseButtonEventArgs e)
     {
         // Position relative to the window, passed as the click point for the ripple.
-        var p = e.GetPosition(this);
-        Point pt = new Point();
-        pt.X = p.X;
-        pt.Y = p.Y;
-
-        riffleBoard.DoEffect(pt);
+        rippleBoard.DoEffect(e.GetPosition(this));
     }
 }

@@ -9,7 +9,7 @@ namespace ElreBex
     /// <summary>
     /// A transparent layer that draws a ripple: a circle that grows and fades, then is removed.
     /// </summary>
-    public class RiffleBoard : Canvas
+    public class RippleBoard : Canvas
     {
         public void DoEffect()
         {
