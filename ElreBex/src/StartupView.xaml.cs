@@ -28,8 +28,8 @@ namespace ElreBex
             this.Width = app.Width;
             double scale;
 
-            const int winHeight = 500;
-            const int winWidth = 100;
+            const int referenceWidth = 500;
+            const int referenceHeight = 100;
 
             #region this.WindowStartupLocation = WindowStartupLocation.CenterScreen;
 
@@ -41,11 +41,11 @@ namespace ElreBex
 
             // Height is divided by 100 and Width by 500. For Height 300 and Width 1000, scale is
             // min(3, 2) = 2 and the font is 90.
-            scale = Math.Min(Height / winWidth, Width / winHeight);
-            var newFontSize = 45;
+            scale = Math.Min(Height / referenceHeight, Width / referenceWidth);
+            var fontBase = 45;
             // Small windows are floored at 22; for example, scale 0.4 gives 18, which is raised to
             // 22.
-            this.OpeningMessage.FontSize = Math.Max(22, (int)(newFontSize * scale));
+            this.OpeningMessage.FontSize = Math.Max(22, (int)(fontBase * scale));
         }
 
         public void DragWindow(object sender, MouseButtonEventArgs args)
@@ -83,7 +83,7 @@ namespace ElreBex
         {
         }
 
-        private void OnClosed1(object sender, EventArgs e)
+        private void FadeOutStoryboard_Completed(object sender, EventArgs e)
         {
             Close();
         }
