@@ -60,10 +60,10 @@ namespace ElreBex
         [DllImport("kernel32.dll", EntryPoint = "SetSystemTime", SetLastError = true)]
         public static extern bool SetSystemTime(ref SYSTEMTIME st);
         string[] NetInstanceNames;
-        PerformanceCounter[] pcRecevied;
-        PerformanceCounter[] pcSendted;
-        DispatcherTimer dt;
-        Process[] procss;
+        PerformanceCounter[] pcReceived;
+        PerformanceCounter[] pcSent;
+        DispatcherTimer timer;
+        Process[] processes;
         public ICommand CloseApplicationCommand => new RelayCommand(CloseApplication);
         public ICommand ShowInfoCommand => new RelayCommand(ShowInfo);
 
@@ -102,14 +102,14 @@ namespace ElreBex
 
             // A saved value of 0 or less falls back to the defaults: opacity 80 and sync interval
             // 5 minutes.
-            SystemMonitorValue.UserSetOpactiy = Settings.Instance.WindowOpacity > 0 ? Settings.Instance.WindowOpacity : 80;
+            SystemMonitorValue.UserSetOpacity = Settings.Instance.WindowOpacity > 0 ? Settings.Instance.WindowOpacity : 80;
             SystemMonitorValue.TimeSyncInterval = Settings.Instance.TimeSyncInterval > 0 ? Settings.Instance.TimeSyncInterval : 5;
             SystemMonitorValue.Version = Assembly.GetEntryAssembly().GetName().Version.ToString();
             GetClassForTypePerfCounters();
-            dt = new DispatcherTimer(DispatcherPriority.Background, System.Windows.Application.Current.Dispatcher);
-            dt.Tick += new EventHandler(dt_Tick);
-            dt.Interval = new TimeSpan(0, 0, 1);
-            dt.Start();
+            timer = new DispatcherTimer(DispatcherPriority.Background, System.Windows.Application.Current.Dispatcher);
+            timer.Tick += new EventHandler(Timer_Tick);
+            timer.Interval = new TimeSpan(0, 0, 1);
+            timer.Start();
             // The clock is synced once at startup, before the first scheduled sync time is
             // computed.
             SyncTime();
@@ -156,16 +156,16 @@ namespace ElreBex
         }
         private void Close()
         {
-            SystemApp();
+            SaveSettingsAndShutdown();
         }
-        private void SystemApp()
+        private void SaveSettingsAndShutdown()
         {
             // The timer is stopped before settings are saved, so no tick changes the values while
             // they are being written.
-            dt.Tick -= new EventHandler(dt_Tick);
-            dt.Stop();
+            timer.Tick -= new EventHandler(Timer_Tick);
+            timer.Stop();
             Settings.Instance.TimeSyncInterval = SystemMonitorValue.TimeSyncInterval;
-            Settings.Instance.WindowOpacity = SystemMonitorValue.UserSetOpactiy;
+            Settings.Instance.WindowOpacity = SystemMonitorValue.UserSetOpacity;
             Settings.Instance.Save();
             System.Windows.Application.Current.Shutdown();
         }
@@ -174,7 +174,7 @@ namespace ElreBex
             SystemMonitorValue.IsTopMost_Window = !SystemMonitorValue.IsTopMost_Window;
         }
 
-        async void dt_Tick(object obj, EventArgs e)
+        async void Timer_Tick(object obj, EventArgs e)
         {
             GetAllPerformanceInfo();
 
@@ -223,7 +223,7 @@ namespace ElreBex
         }
         void GetAllPerformanceInfo()
         {
-            float Sum = 0.0f, Sum2 = 0.0f;
+            float receivedBytes = 0.0f, sentBytes = 0.0f;
             SystemMonitorValue.Clock = DateTime.Now;
             // NextValue on a rate counter returns 0 on its first call, so the first tick shows no
             // load.
@@ -235,21 +235,21 @@ namespace ElreBex
                 {
                     // Counters are read in index order, matching NetInstanceNames. The counter
                     // arrays exist only when at least one instance was found.
-                    Sum += pcRecevied[i].NextValue();
+                    receivedBytes += pcReceived[i].NextValue();
                 }
 
                 //수신: 초당 바이트 수를 8로 곱하고, 1024로 나누어 Kbps 단위로 변환합니다.
-                float receiveRateKbps = 8 * (Sum / 1024);
+                float receiveRateKbps = 8 * (receivedBytes / 1024);
                 SystemMonitorValue.Network_Received = (float)Math.Round(receiveRateKbps, 1);
 
                 for (int i = 0; i < NetInstanceNames.Length; i++)
                 {
-                    Sum2 += pcSendted[i].NextValue();
+                    sentBytes += pcSent[i].NextValue();
                 }
             }
 
             //송신 초당 바이트 수를 8로 곱하고, 1024로 나누어 Kbps 단위로 변환합니다.
-            float sendRateKbps = 8 * (Sum2 / 1024);
+            float sendRateKbps = 8 * (sentBytes / 1024);
             SystemMonitorValue.Network_Sent = (float)Math.Round(sendRateKbps, 1);
 
             // This keeps at most 100 samples, one per tick, so the collection covers about the
@@ -273,9 +273,8 @@ namespace ElreBex
 
             if (NetInstanceNames.Length > 0)
             {
-                int intNetInterfacesCount = NetInstanceNames.Length;
-                pcRecevied = new PerformanceCounter[intNetInterfacesCount];
-                pcSendted = new PerformanceCounter[intNetInterfacesCount];
+                pcReceived = new PerformanceCounter[NetInstanceNames.Length];
+                pcSent = new PerformanceCounter[NetInstanceNames.Length];
             }
 
             if (NetInstanceNames.Length > 0)
@@ -283,10 +282,10 @@ namespace ElreBex
                 for (int i = 0; i < NetInstanceNames.Length; i++)
                 {
                     //Use the Received Bytes/sec Performance Counter
-                    pcRecevied[i] = new PerformanceCounter("Network Interface", "Bytes Received/sec", NetInstanceNames[i]);
+                    pcReceived[i] = new PerformanceCounter("Network Interface", "Bytes Received/sec", NetInstanceNames[i]);
 
                     //Use the Sent Bytes/sec Performance Counter
-                    pcSendted[i] = new PerformanceCounter("Network Interface", "Bytes Sent/sec", NetInstanceNames[i]);
+                    pcSent[i] = new PerformanceCounter("Network Interface", "Bytes Sent/sec", NetInstanceNames[i]);
 
                 }
             }
@@ -327,9 +326,7 @@ namespace ElreBex
 
             // Only one settings window is kept. An existing one is shown, restored from minimized
             // and brought to the front, rather than creating another.
-            LauncherSettingView Launcher_Setting = launcherSettingWindow;
-
-            if (Launcher_Setting is null)
+            if (launcherSettingWindow is null)
             {
                 launcherSettingWindow = new LauncherSettingView { DataContext = this };
                 launcherSettingWindow.Show();
@@ -393,23 +390,20 @@ namespace ElreBex
                 {
                     LauncherSetting.Launcher_IsRun = true;
 
-                    DateTime DefalutTime;
-                    TimeSpan dt, dt2;
+                    TimeSpan targetTime, nowTime;
 
-                    dt = LauncherSetting.시작시간.TimeOfDay;
-                    dt2 = DateTime.Now.TimeOfDay;
+                    targetTime = LauncherSetting.시작시간.TimeOfDay;
+                    nowTime = DateTime.Now.TimeOfDay;
                     // If the start time of day is still ahead today (or equal to now), the target
                     // is today. Otherwise it is tomorrow. For example, at 14:00 a start time of
                     // 09:00 gives tomorrow 09:00.
-                    if (dt >= dt2)
+                    if (targetTime >= nowTime)
                     {
-                        LauncherSetting.자동재시작시간 = DateTime.Today.Add(dt);
+                        LauncherSetting.자동재시작시간 = DateTime.Today.Add(targetTime);
                     }
                     else
                     {
-                        DefalutTime = DateTime.Today;
-                        var temp = DefalutTime.AddDays(1);
-                        LauncherSetting.자동재시작시간 = temp.Add(dt);
+                        LauncherSetting.자동재시작시간 = DateTime.Today.AddDays(1).Add(targetTime);
                     }
                 }
 
@@ -417,20 +411,18 @@ namespace ElreBex
                 {
                     LauncherSetting.Launcher_IsRun = true;
 
-                    TimeSpan dt;
-                    TimeSpan dt2;
+                    TimeSpan targetTime;
+                    TimeSpan nowTime;
 
-                    dt = LauncherSetting.종료시간.TimeOfDay;
-                    dt2 = DateTime.Now.TimeOfDay;
-                    if (dt >= dt2)
+                    targetTime = LauncherSetting.종료시간.TimeOfDay;
+                    nowTime = DateTime.Now.TimeOfDay;
+                    if (targetTime >= nowTime)
                     {
-                        LauncherSetting.자동종료시간 = DateTime.Today.Add(dt);
+                        LauncherSetting.자동종료시간 = DateTime.Today.Add(targetTime);
                     }
                     else
                     {
-                        DateTime defualttime = DateTime.Today;
-                        DateTime temp = defualttime.AddDays(1);
-                        LauncherSetting.자동종료시간 = temp.Add(dt);
+                        LauncherSetting.자동종료시간 = DateTime.Today.AddDays(1).Add(targetTime);
                     }
                 }
             }
@@ -479,7 +471,7 @@ namespace ElreBex
                     {
                         // The program is started only if no ElreBex_AutoTest process remains after
                         // the kill and the delay.
-                        if (CheckLauncherProc() == false)
+                        if (!CheckLauncherProc())
                         {
                             ProcessStartInfo sProcInfo = new ProcessStartInfo();
                             sProcInfo.WorkingDirectory = APP.WiseHome;
@@ -521,21 +513,21 @@ namespace ElreBex
         //특정 프로세스 종료하기
         private void LauncherKill()
         {
-            procss = Process.GetProcessesByName("ElreBex_AutoTest");
+            processes = Process.GetProcessesByName("ElreBex_AutoTest");
 
-            if (procss != null)
+            if (processes != null)
             {
-                for (int i = 0; i < procss.Length; i++)
+                for (int i = 0; i < processes.Length; i++)
                 {
                     // Every process with this name is killed, not only ones this tool started.
-                    procss[i].Kill();
+                    processes[i].Kill();
                 }
             }
         }
         private bool CheckLauncherProc()
         {
-            procss = Process.GetProcessesByName("ElreBex_AutoTest");
-            return procss.Count() > 0 ? true : false;
+            processes = Process.GetProcessesByName("ElreBex_AutoTest");
+            return processes.Length > 0;
         }
     }
 }

@@ -16,19 +16,19 @@ namespace ElreBex
         public event PropertyChangedEventHandler? PropertyChanged;
 
         private double cpu;
-        private double PC_cpu;
+        private double pc_cpu;
         private double memory;
         private double network_sent;
         private double network_received;
-        private bool memomry_Extended;
+        private bool memory_Extended;
         private DateTime clock;
         private int timeSyncInterval = 1;
         /// <summary>
-        /// Starts equal to userSetOpactiy / 100, so both opacity values agree before any user
+        /// Starts equal to userSetOpacity / 100, so both opacity values agree before any user
         /// change.
         /// </summary>
         private double boardOpacity = 0.8;
-        private double userSetOpactiy = 80.0;
+        private double userSetOpacity = 80.0;
         private bool isTopMost_window = true;
         private DateTime nextUpdatedTime;
         private double windowLeft;
@@ -43,8 +43,8 @@ namespace ElreBex
 
         public double PC_CPU
         {
-            get { return PC_cpu; }
-            set { PC_cpu = value; }
+            get { return pc_cpu; }
+            set { pc_cpu = value; }
         }
 
         public double Memory
@@ -65,10 +65,10 @@ namespace ElreBex
             set { network_received = value; }
         }
 
-        public bool Memomry_Extended
+        public bool Memory_Extended
         {
-            get { return memomry_Extended; }
-            set { memomry_Extended = value; }
+            get { return memory_Extended; }
+            set { memory_Extended = value; }
         }
 
         public DateTime Clock
@@ -92,16 +92,16 @@ namespace ElreBex
         /// <summary>
         /// Percent scale, where 80 means 80 percent opacity.
         /// </summary>
-        public double UserSetOpactiy
+        public double UserSetOpacity
         {
-            get { return userSetOpactiy; }
+            get { return userSetOpacity; }
             set 
             { 
-                userSetOpactiy = value;
+                userSetOpacity = value;
                 // Goes through the BoardOpacity property rather than the field so the woven setter
                 // notifies bindings of the derived value too. For example, 80 becomes 0.8 and 35
                 // becomes 0.35. Out-of-range percentages pass through unclamped.
-                this.BoardOpacity = userSetOpactiy / 100;
+                this.BoardOpacity = userSetOpacity / 100;
             }
         }
 

@@ -12,13 +12,13 @@ public class MonitorAndSettingsTests
         var names = new List<string?>();
         monitor.PropertyChanged += (s, e) => names.Add(e.PropertyName);
 
-        monitor.UserSetOpactiy = 35;
+        monitor.UserSetOpacity = 35;
         Assert.Equal(0.35, monitor.BoardOpacity, 10);
-        Assert.Equal(1, names.Count(n => n == "UserSetOpactiy"));
+        Assert.Equal(1, names.Count(n => n == "UserSetOpacity"));
         Assert.Equal(1, names.Count(n => n == "BoardOpacity"));
 
         names.Clear();
-        monitor.UserSetOpactiy = 35;
+        monitor.UserSetOpacity = 35;
         Assert.Empty(names);
     }
 
