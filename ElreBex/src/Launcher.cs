@@ -215,7 +215,6 @@ namespace ElreBex
         }
         private List<TargetSet> LoadSets()
         {
-            string setName, setDC;
             List<TargetSet> returnValue = new List<TargetSet>();
             // The database file is sets.sqlite directly under APP.WiseHome; Open fails if that
             // folder cannot be reached.
@@ -231,15 +230,11 @@ namespace ElreBex
                             // Column positions are fixed: 0 is the integer set number, 1 the name,
                             // 2 the description. A NULL in name or description makes GetString
                             // throw, and the whole load fails.
-                            int id = reader.GetInt32(0);
-                            setName = reader.GetString(1);
-                            setDC = reader.GetString(2);
-
                             returnValue.Add(new TargetSet()
                             {
-                                세트번호 = id,
-                                세트명 = setName,
-                                세트설명 = setDC
+                                세트번호 = reader.GetInt32(0),
+                                세트명 = reader.GetString(1),
+                                세트설명 = reader.GetString(2)
                             });
                         }
                     }

@@ -101,12 +101,12 @@ namespace ElreBex
         /// <summary>
         /// 텍스트를 txt 파일로 저장
         /// </summary>
-        /// <param name="TargetSetName">txt 파일 경로</param>
+        /// <param name="filePath">txt 파일 경로</param>
         /// <param name="sourceText"> 파일 내용 </param>
-        public static async Task WriteTextFileAsync(string TargetSetName, string sourceText)
+        public static async Task WriteTextFileAsync(string filePath, string sourceText)
         {
             // FileMode.Create truncates an existing file, so earlier contents are lost.
-            using (FileStream fileStream = new FileStream(TargetSetName, FileMode.Create, FileAccess.Write))
+            using (FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
             using (StreamWriter writer = new StreamWriter(fileStream))
             {
                 for (int i = 0; i < sourceText.Length; i++)

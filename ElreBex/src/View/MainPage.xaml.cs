@@ -27,11 +27,9 @@ public partial class MainPage : Page
 
         double newHeight, newWidth;
 
-        System.Windows.Size ss = e.NewSize;
-        newHeight = ss.Height / height;
+        newHeight = e.NewSize.Height / height;
 
-        ss = e.NewSize;
-        newWidth = ss.Width / width;
+        newWidth = e.NewSize.Width / width;
 
         double newSmall = Math.Min(newHeight, newWidth);
 
