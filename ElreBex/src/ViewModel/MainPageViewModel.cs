@@ -25,8 +25,8 @@ namespace ElreBex.ViewModel
 
         public string NowTime => Value.Clock.ToString("HH:mm:ss");
         public string CpuLabel => $"CPU {Value.PC_CPU:0.0} %";
-        public string SendLabel => $"SEND {Value.Network_Sent} Kbps";
-        public string ReceiveLabel => $"RECV {Value.Network_Received} Kbps";
+        public string SendLabel => $"SEND {Value.Network_Sent:0.0} Kbps";
+        public string ReceiveLabel => $"RECV {Value.Network_Received:0.0} Kbps";
         public Brush NowColor { get; } = Brushes.WhiteSmoke;
 
         public bool CpuVisible { get => cpuVisible; set => SetProperty(ref cpuVisible, value); }
